@@ -14,6 +14,7 @@ namespace SevenX_Installer
             {
                 WebClient client = new WebClient();
                 string downloadUrl = "https://updates.example/release/latest.exe";
+                if (args.Length > 0) downloadUrl = args[0];
                 string newFilePath = Path.Combine(Environment.CurrentDirectory, "SevenX_new.exe");
                 string targetFilePath = Path.Combine(Environment.CurrentDirectory, "SevenX.exe");
 
