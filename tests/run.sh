@@ -15,7 +15,7 @@ updated='[[ $out == *"Deleted old SevenX.exe."*"Successfully replaced with new S
 run $url/latest.exe
 check "update over an old SevenX.exe" "$updated"
 
-cp /bin/sleep "$root/stubs/www/SevenX"; "$root/stubs/www/SevenX" 60 & sevenx=$!
+sleeper=$(mktemp -d)/SevenX; cp /bin/sleep "$sleeper"; "$sleeper" 60 & sevenx=$!
 run $url/latest.exe
 check "update while SevenX runs" '[[ $out == *"SevenX is currently running. Please close it"* ]] && '"$updated"
 kill $sevenx
